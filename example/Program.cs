@@ -79,15 +79,24 @@ public static class Program
             return;
         }
         int dot = words[0].IndexOf('.');
-        GameObject target = dot > 0 ? GameObject.Find(words[0].Substring(0, dot)) : null;
-        MonoBehaviour component = target ? target.GetComponent<MonoBehaviour>() : null;
-        MethodInfo method = component ? component.GetType().GetMethod(words[0].Substring(dot + 1), BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly) : null;
         object[] arguments = words.Length == 1 ? new object[0] : words.Length == 2 && bool.TryParse(words[1], out value) ? new object[] { value } : null;
-        if (method == null || arguments == null || !method.GetParameters().Select(parameter => parameter.ParameterType).SequenceEqual(arguments.Select(argument => argument.GetType())))
+        if (dot <= 0 || arguments == null || !Click(words[0].Substring(0, dot), words[0].Substring(dot + 1), arguments))
         {
             Console.WriteLine("no such button: " + line);
-            return;
+        }
+    }
+
+    // A click on a button wired to that public method of the scene's component of that class; false when there is none.
+    public static bool Click(string className, string methodName, params object[] arguments)
+    {
+        GameObject target = GameObject.Find(className);
+        MonoBehaviour component = target ? target.GetComponent<MonoBehaviour>() : null;
+        MethodInfo method = component ? component.GetType().GetMethod(methodName, BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly) : null;
+        if (method == null || !method.GetParameters().Select(parameter => parameter.ParameterType).SequenceEqual(arguments.Select(argument => argument.GetType())))
+        {
+            return false;
         }
         method.Invoke(component, arguments);
+        return true;
     }
 }

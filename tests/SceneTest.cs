@@ -30,11 +30,9 @@ public abstract class SceneTest : IDisposable
         Console.SetOut(console);
     }
 
-    // A click on a button wired by name to that public method of the scene's component of that class.
     protected static void Click(string className, string method, params object[] arguments)
     {
-        MonoBehaviour component = GameObject.Find(className).GetComponent<MonoBehaviour>();
-        component.GetType().GetMethod(method).Invoke(component, arguments);
+        Assert.True(Program.Click(className, method, arguments), "no such button: " + className + "." + method);
     }
 
     protected static bool Active(string name)

@@ -72,9 +72,10 @@ namespace UnityEngine
 
         public void Invoke(string methodName, float time)
         {
-            Engine.invokes.Add(new Engine.PendingInvoke { target = this, methodName = methodName, due = Engine.time + time, repeatRate = -1 });
+            InvokeRepeating(methodName, time, -1);
         }
 
+        // A repeatRate below 0 calls it once.
         public void InvokeRepeating(string methodName, float time, float repeatRate)
         {
             Engine.invokes.Add(new Engine.PendingInvoke { target = this, methodName = methodName, due = Engine.time + time, repeatRate = repeatRate });
