@@ -35,16 +35,11 @@ public abstract class SceneTest : IDisposable
         Assert.True(Program.Click(className, method, arguments), "no such button: " + className + "." + method);
     }
 
-    protected static bool Active(string name)
-    {
-        return GameObject.Find(name).activeSelf;
-    }
-
     protected static void AssertActive(bool active, params string[] names)
     {
         foreach (string name in names)
         {
-            Assert.True(Active(name) == active, name + (active ? " is off" : " is on"));
+            Assert.True(GameObject.Find(name).activeSelf == active, name + (active ? " is off" : " is on"));
         }
     }
 
