@@ -680,7 +680,7 @@ public class Lesson : MonoBehaviour
 
 		if (frameRate > 0) 
 		{
-			float pRate = 1f / (float)frameRate;
+			float pRate = 1f / frameRate;
 
 			Debug.Log ("playRate: " + pRate);
 
