@@ -3,7 +3,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// Lesson and Lessonsnare offer the same jobs: each test runs for both.
+// Lesson and Lessonsnare offer the same buttons: each test runs for both.
 public class LessonTests : SceneTest
 {
     [Theory, InlineData("Lesson"), InlineData("Lessonsnare")]
