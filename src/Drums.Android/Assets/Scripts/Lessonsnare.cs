@@ -783,8 +783,8 @@ public class Lessonsnare : MonoBehaviour {
 
                             if (giveSound)
                             {
-                                var pointerData1 = new PointerEventData(EventSystem.current);
-                                ExecuteEvents.Execute(gameObjects[i].gameObject, pointerData1, ExecuteEvents.pointerDownHandler);
+                                var pointerData = new PointerEventData(EventSystem.current);
+                                ExecuteEvents.Execute(gameObjects[i].gameObject, pointerData, ExecuteEvents.pointerDownHandler);
                             }
                         }
                     }
